@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ZenveRexAPI;
+
+namespace ZenveRexMethods
+{
+    /// <summary>
+    /// Players come back as Player objects, while the other pools are listed as NetHandles.
+    /// </summary>
+    public interface IPools
+    {
+        List<Player> GetAllPlayers();
+    }
+}
