@@ -14,6 +14,13 @@ namespace Bootstrapper
         internal delegate void SetValueDegate(IntPtr value);
 
         /// <summary>
+        /// The host's resolver: a native's name (a Rage field name) to its function pointer, or
+        /// zero when the host has no such native.
+        /// </summary>
+        [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+        internal delegate IntPtr NativeResolverDelegate([MarshalAs(UnmanagedType.LPUTF8Str)] string name);
+
+        /// <summary>
         /// Explicit layout overlays every payload at offset 0, so only the field matching Type is
         /// meaningful; the size of 13 is a 12-byte payload (three floats) plus the Type tag byte at
         /// offset 12.
@@ -269,8 +276,45 @@ namespace Bootstrapper
         }
 
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
-        public static void Initialize()
+        public static void Initialize(IntPtr nativeResolver)
         {
+            var resolve = Marshal.GetDelegateForFunctionPointer<NativeResolverDelegate>(nativeResolver);
+            foreach (var field in typeof(Rage).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                var native = resolve(field.Name);
+                if (native != IntPtr.Zero)
+                    field.SetValue(null, Marshal.GetDelegateForFunctionPointer(native, field.FieldType));
+            }
+
+            GameServer.Start();
+        }
+
+        /// <summary>
+        /// Decodes count Arguments laid out one after another, as the host hands event arguments
+        /// over.
+        /// </summary>
+        private static object[] ToObjects(IntPtr args, int count)
+        {
+            var objects = new object[count];
+            for (var i = 0; i < count; i++)
+                objects[i] = Marshal.PtrToStructure<Argument>(args + i * Marshal.SizeOf<Argument>()).ToObject();
+            return objects;
+        }
+
+        [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
+        public static void OnPlayerRemoteEvent(ushort playerId, ulong eventNameHash, IntPtr args, int count)
+        {
+            var client = Entities.Players.GetAt(playerId);
+            GameServer.RemoteEventHandler.Parse(client, eventNameHash, ToObjects(args, count));
+        }
+
+        /// <summary>
+        /// The host's answer to Rage.TriggerLocalEvent, with the arguments pushed before it.
+        /// </summary>
+        [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
+        public static void OnLocalEvent(ulong eventNameHash, IntPtr args, int count)
+        {
+            GameServer.LocalEventHandler.Parse(eventNameHash, ToObjects(args, count));
         }
 
         /// <summary>
@@ -384,6 +428,7 @@ namespace Bootstrapper
             string reason = kickReasonPtr == (IntPtr)0 ? "" : Marshal.PtrToStringUTF8(kickReasonPtr);
             var client = Entities.Players.GetAt(playerId);
             GameServer.EventHandler.Parse(Event.PlayerDisconnected, new object[] {client, (DisconnectionType) type ,reason});
+            GameServer.ACL.LogOutClient(client);
         }
 
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]

@@ -125,8 +125,9 @@ namespace VelsaRia
                     if (!string.IsNullOrEmpty(comAttr.ArgumentConverter))
                     {
                         var target = engine.CompiledScript;
-                        // Text before the first dot names an engine by Filename. If no engine
-                        // matches, the command's own script stays the target.
+                        // Text before the first dot names an engine by Filename, and the text after
+                        // the last dot the method. If no engine matches, the command's own script
+                        // stays the target.
                         if (comAttr.ArgumentConverter.IndexOf('.') != -1)
                         {
                             var spl = comAttr.ArgumentConverter.Split('.');
@@ -137,7 +138,7 @@ namespace VelsaRia
                         parser.CustomArgumentParser = (ArgumentConversionDelegate)Delegate.CreateDelegate(
                             typeof(ArgumentConversionDelegate), target,
                             target.GetType()
-                                  .GetMethod(comAttr.ArgumentConverter)
+                                  .GetMethod(comAttr.ArgumentConverter.Split('.').Last())
                         );
                     }
                     // Aliases are split on commas without trimming, so spaces become part of the

@@ -11,7 +11,7 @@ namespace VelsaRia
     /// <summary>
     /// Mapped from XML element names; the Password element name is capitalised, unlike the others.
     /// </summary>
-    internal class ServerConfig
+    public class ServerConfig
     {
         [XmlElement("maxplayers")]
         public int MaxPlayers { get; set; }
@@ -31,13 +31,14 @@ namespace VelsaRia
     {
         internal static object SWriterLockObject = new object();
         /// <summary>
-        /// Both log files are opened once, in append mode, when the class is first used.
+        /// Both log files are opened once, in append mode, when the class is first used, and flush
+        /// every line.
         /// FileShare.Read lets other processes read them while the server holds the write handle.
         /// </summary>
         private static FileStream FStream = new FileStream(GameServer.BridgeFolder + "server_logs.txt", FileMode.Append, FileAccess.Write, FileShare.Read, 4096, false);
-        private static StreamWriter SWriter = new StreamWriter(FStream);
+        private static StreamWriter SWriter = new StreamWriter(FStream) { AutoFlush = true };
         private static FileStream FStreamEx = new FileStream(GameServer.BridgeFolder + "server_exceptions.txt", FileMode.Append, FileAccess.Write, FileShare.Read, 4096, false);
-        private static StreamWriter SWriterEx = new StreamWriter(FStreamEx);
+        private static StreamWriter SWriterEx = new StreamWriter(FStreamEx) { AutoFlush = true };
 
         /// <summary>
         /// The only overload that catches logging failures; the others let exceptions from Log
@@ -175,8 +176,8 @@ namespace VelsaRia
         }
 
         /// <summary>
-        /// Contains no await, so it runs synchronously inside the caller's lock. StreamWriter
-        /// buffers its output, and there is no Flush here.
+        /// Contains no await, so it runs synchronously inside the caller's lock. The writer flushes
+        /// each line, so it reaches the file at once.
         /// </summary>
         private static async void FileWriteSyncDefault(string messaage)
         {

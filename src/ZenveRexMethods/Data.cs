@@ -2,11 +2,12 @@ using ZenveRexAPI;
 using VelsaRia;
 using ZenveRexMethods;
 using NeoSmart.Hashing;
+using XXHash = NeoSmart.Hashing.XXHash.XXHash64;
 using RAGE;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static Bootstrapper;
+using Bootstrapper;
 using static Bootstrapper.EventInternalClass;
 
 namespace ZenveRexMethods
@@ -36,6 +37,8 @@ namespace ZenveRexMethods
 
         public unsafe void SetEntitySharedData(ZenveRexAPI.Entity entity, string key, ZenveRexAPI.Entity value)
         {
+            EventPusher.PushOneExplicit(value);
+
             fixed (char* keyPtr = key)
             {
                 var length = key.Length;

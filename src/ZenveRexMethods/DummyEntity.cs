@@ -2,7 +2,7 @@ using ZenveRexAPI;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using static Bootstrapper;
+using Bootstrapper;
 using static Bootstrapper.EventInternalClass;
 
 namespace ZenveRexMethods

@@ -1,6 +1,6 @@
 using System;
 using ZenveRexAPI;
-using static Bootstrapper;
+using Bootstrapper;
 using static Bootstrapper.EventInternalClass;
 using ZenveRexMethods;
 using System.Runtime.InteropServices;
@@ -18,7 +18,7 @@ namespace ZenveRexMethods
 
         public T GetEntityFromHandle<T>(NetHandle handle)
         {
-            return (T) RAGE.EntityManager.GetAt(handle.Type, handle.Value);
+            return (T) (object) RAGE.EntityManager.GetAt(handle.Type, handle.Value);
         }
 
         public bool DoesEntityExistForPlayer(ZenveRexAPI.Player player, NetHandle entity)

@@ -1,6 +1,6 @@
 using ZenveRexAPI;
 using ZenveRexMethods;
-using static Bootstrapper;
+using Bootstrapper;
 
 namespace ZenveRexMethods
 {

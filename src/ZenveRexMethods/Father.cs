@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Reflection;
 using ZenveRexAPI;
 using VelsaRia;
+using ZenveRexMethods;
 
-namespace ZenveRexMethods
+namespace ZenveRexAPI
 {
     /// <summary>
     /// Gathers the server's scripting interfaces into one object. Every member passes its arguments

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ZenveRexAPI;
 
-namespace ZenveRexMethods
+namespace ZenveRexAPI
 {
     /// <summary>
     /// Players come back as Player objects, while the other pools are listed as NetHandles.

@@ -1,6 +1,6 @@
 using ZenveRexAPI;
 
-namespace ZenveRexMethods
+namespace ZenveRexAPI
 {
     public interface ITextLabel
     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ZenveRexAPI;
 
-namespace ZenveRexMethods
+namespace ZenveRexAPI
 {
     public interface IVehicle
     {

@@ -1,9 +1,10 @@
 using ZenveRexAPI;
 using VelsaRia;
 using NeoSmart.Hashing;
+using XXHash = NeoSmart.Hashing.XXHash.XXHash64;
 using System.Reflection;
 using System.Text;
-using static Bootstrapper;
+using Bootstrapper;
 
 namespace ZenveRexMethods
 {

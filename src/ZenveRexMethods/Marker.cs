@@ -1,5 +1,5 @@
 using ZenveRexAPI;
-using static Bootstrapper;
+using Bootstrapper;
 using static Bootstrapper.EventInternalClass;
 using ZenveRexMethods;
 using System.Runtime.InteropServices;

@@ -8,7 +8,7 @@ namespace ZenveRexMethods
     /// </summary>
     public class Native : Clean, INative
     {
-        public void SendNativeToPlayer(Player player, ulong longHash, params object[] args)
+        public void SendNativeToPlayer(ZenveRexAPI.Player player, ulong longHash, params object[] args)
         {
             // Arguments are staged before the invoke; swapping these two lines would send the
             // native without its arguments.
@@ -16,7 +16,7 @@ namespace ZenveRexMethods
             Bootstrapper.Rage.InvokeNativeForPlayer(player.Handle.Value, longHash);
         }
 
-        public void SendNativeToPlayer(Player player, Hash native, params object[] args)
+        public void SendNativeToPlayer(ZenveRexAPI.Player player, Hash native, params object[] args)
             => SendNativeToPlayer(player, ((ulong)native), args);
 
         public void SendNativeToAllPlayers(ulong longHash, params object[] args)
@@ -61,13 +61,13 @@ namespace ZenveRexMethods
         /// Fetching a native result from a client is unsupported; callers always get default(T),
         /// e.g. 0 for int or null for reference types.
         /// </summary>
-        public T FetchNativeFromPlayer<T>(Player player, ulong longHash, params object[] args)
+        public T FetchNativeFromPlayer<T>(ZenveRexAPI.Player player, ulong longHash, params object[] args)
         {
             NAPI.Util.ConsoleOutput("WARNING: FetchNativeFromPlayer is not implemented");
             return default(T);
         }
 
-        public T FetchNativeFromPlayer<T>(Player player, Hash native, params object[] args)
+        public T FetchNativeFromPlayer<T>(ZenveRexAPI.Player player, Hash native, params object[] args)
         {
             NAPI.Util.ConsoleOutput("WARNING: FetchNativeFromPlayer is not implemented");
             return default(T);

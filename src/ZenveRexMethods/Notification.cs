@@ -7,7 +7,7 @@ namespace ZenveRexMethods
         /// <summary>
         /// The flashing flag is accepted for signature compatibility but never forwarded.
         /// </summary>
-        public void SendNotificationToPlayer(Player player, string message, bool flashing = false)
+        public void SendNotificationToPlayer(ZenveRexAPI.Player player, string message, bool flashing = false)
         {
             Bootstrapper.Rage.SendNotification(player.Handle.Value, message);
         }
@@ -18,7 +18,7 @@ namespace ZenveRexMethods
             NAPI.Pools.GetAllPlayers().ForEach(c => Bootstrapper.Rage.SendNotification(c.Handle.Value, message));
         }
 
-        public void SendPictureNotificationToPlayer(Player player, string body, string pic, int flash, int iconType, string sender, string subject)
+        public void SendPictureNotificationToPlayer(ZenveRexAPI.Player player, string body, string pic, int flash, int iconType, string sender, string subject)
         {
             API.NotImplementedFunc(nameof(SendPictureNotificationToPlayer));
         }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System;
 using Bootstrapper;
-using RAGE.Entities;
+using RAGE;
 
 namespace ZenveRexMethods
 {

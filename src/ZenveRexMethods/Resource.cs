@@ -276,7 +276,7 @@ namespace ZenveRexMethods
             return resScript.ResourceParent.MetaData.ConfigFiles != null && resScript.ResourceParent.MetaData.ConfigFiles.Any(cfg => cfg.Path == configName);
         }
 
-        internal XmlGroup LoadConfig(Script scriptEngine, string configName)
+        public XmlGroup LoadConfig(Script scriptEngine, string configName)
         {
             ScriptingEngine resScript = scriptEngine.ScriptingEngine;
             // The config must be both declared in the metadata and present on disk; otherwise null

@@ -44,10 +44,8 @@ namespace ZenveRexMethods
 
         public void ResetIplList()
         {
-            // RemoveIpl already removes each name from the list, so changing the list while
-            // ForEach walks it makes List.ForEach throw InvalidOperationException whenever the
-            // list is not empty.
-            GameServer.IPLs.ForEach(RemoveIpl);
+            // RemoveIpl removes each name from the list, so a copy is walked.
+            GameServer.IPLs.ToList().ForEach(RemoveIpl);
             GameServer.IPLs.Clear();
         }
 

@@ -1,0 +1,9 @@
+namespace ZenveRexMethods
+{
+    /// <summary>
+    /// Common base of the NAPI method classes.
+    /// </summary>
+    public abstract class Clean
+    {
+    }
+}

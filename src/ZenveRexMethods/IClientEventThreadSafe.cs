@@ -1,0 +1,6 @@
+namespace ZenveRexMethods
+{
+    public interface IClientEventThreadSafe
+    {
+    }
+}
