@@ -51,7 +51,11 @@ namespace VelsaRia
         }
     }
 
-    internal delegate object ExportedFunction(params object[] args);
+    /// <summary>
+    /// An exported function as scripts call it through NAPI.Exported; public, so the runtime binder
+    /// of a script may invoke it.
+    /// </summary>
+    public delegate object ExportedFunction(params object[] args);
 
     /// <summary>
     /// A meta.xml setting: Value as written, DefaultValue used when it is blank or does not convert,
