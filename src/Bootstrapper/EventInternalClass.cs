@@ -330,22 +330,33 @@ namespace Bootstrapper
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
         public static void OnPlayerPickup(ushort playerId, ushort pickupId)
         {
+            var client = Entities.Players.GetAt(playerId);
+            var pickup = Entities.Pickups.GetAt(pickupId);
+            GameServer.EventHandler.Parse(Event.PlayerPickup, new object[] {client, pickup});
         }
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
         public static void OnPlayerDetotnateStickies(ushort playerId)
         {
+            var client = Entities.Players.GetAt(playerId);
+            GameServer.EventHandler.Parse(Event.PlayerDetonateStickies, new object[] {client});
         }
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
         public static void OnVehicleDoorBreak(ushort vehicleId, int index)
         {
+            var vehicle = Entities.Vehicles.GetAt(vehicleId);
+            GameServer.EventHandler.Parse(Event.VehicleDoorBreak, new object[] {vehicle, index});
         }
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
         public static void OnVehicleTyreBurst(ushort vehicleId, int index)
         {
+            var vehicle = Entities.Vehicles.GetAt(vehicleId);
+            GameServer.EventHandler.Parse(Event.VehicleTyreBurst, new object[] {vehicle, index});
         }
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
         public static void OnVehicleWindowSmash(ushort vehicleId, int index)
         {
+            var vehicle = Entities.Vehicles.GetAt(vehicleId);
+            GameServer.EventHandler.Parse(Event.VehicleWindowSmash, new object[] {vehicle, index});
         }
         /// <summary>
         /// The entity is registered for every type, but the event is raised only when type is not

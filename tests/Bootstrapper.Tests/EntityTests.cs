@@ -274,7 +274,7 @@ namespace Bootstrapper.Tests
             });
             var output = Run($"OnPlayerEnterVehicle {id} {car} -1", $"OnPlayerStartExitVehicle {id} {car}", $"OnPlayerDamage {id} 10 5",
                 $"OnPlayerWeaponChange {id} 1 2", $"OnVehicleDamage {car} 3 4", $"OnTrailerAttached {car} {trailer}",
-                $"OnPlayerEnterCheckpoint {id} {checkpoint}", $"OnVehicleDeath {car} 0 65535", "OnNothing 1", $"OnPlayerDamage {id}");
+                $"OnPlayerEnterCheckpoint {id} {checkpoint}", $"OnVehicleTyreBurst {car} 2", $"OnVehicleDeath {car} 0 65535", "OnNothing 1", $"OnPlayerDamage {id}");
             Assert.Contains($"tester: enter vehicle Ezra {car} -1", output);
             Assert.Contains($"tester: exit vehicle attempt Ezra {car}", output);
             Assert.Contains("tester: damage Ezra 10 5", output);
@@ -282,6 +282,7 @@ namespace Bootstrapper.Tests
             Assert.Contains($"tester: vehicle damage {car} 3 4", output);
             Assert.Contains($"tester: trailer {car} {trailer} {trailer}", output);
             Assert.Contains($"tester: enter checkpoint {checkpoint} Ezra", output);
+            Assert.Contains($"tester: tyre {car} 2", output);
             Assert.Contains($"tester: vehicle death {car}", output);
             Assert.Contains("unknown command: OnNothing 1", output);
             Assert.Contains($"unknown command: OnPlayerDamage {id}", output);

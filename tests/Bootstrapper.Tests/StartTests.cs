@@ -49,6 +49,22 @@ namespace Bootstrapper.Tests
         }
 
         [Fact]
+        public void ChatGoesToOnePlayerOrToAllWithOldColourCodesConverted()
+        {
+            var id = Connect("Cora");
+            var output = Capture(() =>
+            {
+                NAPI.Chat.SendChatMessageToPlayer(Player(id), "~r~red ~w~white");
+                NAPI.Chat.SendChatMessageToAll("Server", "~g~green");
+                NAPI.Chat.SendChatMessageToAll(" ");
+            });
+            Assert.Contains($"chat to {id}: !{{red}}red !{{white}}white", output);
+            Assert.Contains("chat to all: Server: !{limegreen}green", output);
+            Assert.Contains("chat to all: !{255, 255, 255, 0}-", output);
+            Run($"quit {id}");
+        }
+
+        [Fact]
         public void AHandlerCancelsAnIncomingConnection()
         {
             var output = Run("connect Mallory 10.0.0.9 serial-m Mallory");

@@ -55,6 +55,9 @@ public class Main : Script
     [ServerEvent(Event.VehicleDamage)]
     public void OnVehicleDamage(Vehicle vehicle, float body, float engine) => Say($"vehicle damage {vehicle.Id} {body} {engine}");
 
+    [ServerEvent(Event.VehicleTyreBurst)]
+    public void OnTyreBurst(Vehicle vehicle, int index) => Say($"tyre {vehicle.Id} {index}");
+
     [ServerEvent(Event.VehicleDeath)]
     public void OnVehicleDeath(Vehicle vehicle) => Say($"vehicle death {vehicle.Id}");
 
