@@ -34,6 +34,7 @@ namespace Server
 
         private static void SpawnPlayer(ushort id, float x, float y, float z, float heading)
         {
+            if (!Exists(PlayerType, id)) return;
             var player = P(id);
             player.Position = new[] { x, y, z };
             player.Rotation = new[] { 0f, 0f, heading };
