@@ -335,13 +335,13 @@ namespace Server
         private static List<Arg> TakeSlot(IntPtr slot) => Slots.TryRemove(slot, out var args) ? args : new List<Arg>();
 
         private static void TriggerClientEvent_TS(IntPtr eventsSlot, int argsCount, ushort id, ulong evName) =>
-            ClientEvent(evName, id.ToString(), TakeSlot(eventsSlot));
+            ClientEvent(evName, Receivers(new[] { id }), TakeSlot(eventsSlot));
 
         private static void TriggerClientEventForAll_TS(IntPtr eventsSlot, int argsCount, ulong evName) =>
-            ClientEvent(evName, "all", TakeSlot(eventsSlot));
+            ClientEvent(evName, Receivers(All(PlayerType)), TakeSlot(eventsSlot));
 
         private static void TriggerClientEventForPlayers_TS(IntPtr eventsSlot, int argsCount, ushort[] players, int playersCount, ulong evName) =>
-            ClientEvent(evName, string.Join(", ", players.Take(playersCount)), TakeSlot(eventsSlot));
+            ClientEvent(evName, Receivers(players.Take(playersCount)), TakeSlot(eventsSlot));
 
         #endregion
 

@@ -62,26 +62,43 @@ namespace Server
 
         internal static ulong Hash(string name) => XxHash64.HashToUInt64(Encoding.UTF8.GetBytes(name));
 
-        internal static bool Exists(byte type, ushort id) => Entities.ContainsKey((type, id));
+        /// <summary>
+        /// Guards the entities, which the thread-safe natives read from other threads.
+        /// </summary>
+        private static readonly object EntitiesLock = new object();
+
+        internal static bool Exists(byte type, ushort id)
+        {
+            lock (EntitiesLock) return Entities.ContainsKey((type, id));
+        }
 
         /// <summary>
         /// The entity, or an empty one that is not stored when there is none, so a getter gives
         /// defaults and a setter changes nothing.
         /// </summary>
-        internal static Ent Get(byte type, ushort id) => Entities.TryGetValue((type, id), out var ent) ? ent : new Ent { Type = type, Id = id };
+        internal static Ent Get(byte type, ushort id)
+        {
+            lock (EntitiesLock) return Entities.TryGetValue((type, id), out var ent) ? ent : new Ent { Type = type, Id = id };
+        }
 
-        internal static IEnumerable<Ent> All(byte type) => Entities.Values.Where(e => e.Type == type).OrderBy(e => e.Id);
+        internal static IEnumerable<Ent> All(byte type)
+        {
+            lock (EntitiesLock) return Entities.Values.Where(e => e.Type == type).OrderBy(e => e.Id).ToList();
+        }
 
         /// <summary>
         /// A new entity with the lowest free id of its type.
         /// </summary>
         internal static Ent Add(byte type)
         {
-            ushort id = 0;
-            while (Entities.ContainsKey((type, id))) id++;
-            var ent = new Ent { Type = type, Id = id };
-            Entities[(type, id)] = ent;
-            return ent;
+            lock (EntitiesLock)
+            {
+                ushort id = 0;
+                while (Entities.ContainsKey((type, id))) id++;
+                var ent = new Ent { Type = type, Id = id };
+                Entities[(type, id)] = ent;
+                return ent;
+            }
         }
 
         /// <summary>
@@ -98,7 +115,10 @@ namespace Server
             return ent.Id;
         }
 
-        internal static void Remove(byte type, ushort id) => Entities.Remove((type, id));
+        internal static void Remove(byte type, ushort id)
+        {
+            lock (EntitiesLock) Entities.Remove((type, id));
+        }
 
         /// <summary>
         /// Players that see something in a dimension; uint.MaxValue is every dimension.

@@ -62,6 +62,8 @@ namespace Bootstrapper.Tests
             Assert.Contains($"event 0x{Hash("dimension")} to none: no arguments", output);
             Assert.Contains($"event 0x{Hash("players")} to {id}: long 7", output);
             Assert.Contains($"event 0x{Hash("threaded")} to {id}: int 8, string \"off\"", output);
+            Assert.Matches($"event 0x{Hash("threadedall")} to [0-9, ]*{id}[0-9, ]*: vector \\(4, 5, 6\\)", output);
+            Assert.Contains($"event 0x{Hash("threadedplayers")} to {id}: entity Player {id}", output);
             Run($"quit {id}");
         }
 

@@ -149,7 +149,12 @@ public class Main : Script
         NAPI.ClientEvent.TriggerClientEventInRange(new Vector3(0, 0, 0), 10, "near");
         NAPI.ClientEvent.TriggerClientEventInDimension(3, "dimension");
         NAPI.ClientEvent.TriggerClientEventToPlayers(new[] { player }, "players", 7L);
-        var thread = new Thread(() => NAPI.ClientEventThreadSafe.TriggerClientEvent(player, "threaded", 8, "off"));
+        var thread = new Thread(() =>
+        {
+            NAPI.ClientEventThreadSafe.TriggerClientEvent(player, "threaded", 8, "off");
+            NAPI.ClientEventThreadSafe.TriggerClientEventForAll("threadedall", new Vector3(4, 5, 6));
+            NAPI.ClientEventThreadSafe.TriggerClientEventToPlayers(new NetHandle[] { player }, "threadedplayers", player);
+        });
         thread.Start();
         thread.Join();
     }
