@@ -108,6 +108,7 @@ namespace VelsaRia
                 EventHandler.Register(res);
                 RemoteEventHandler.Register(res);
                 CommandHandler.Register(res);
+                res.Export();
             }
             catch (Exception ex)
             {
@@ -121,7 +122,6 @@ namespace VelsaRia
             RunningResources.Add(res);
             if (res.MetaData.Info?.Type == ResourceType.gamemode)
                 Gamemode = res;
-            res.Export();
 
             Program.Output(requestedBy == null ? string.Format("{0}: resource started", name) : string.Format("{0}: resource started by {1}", name, requestedBy.DirectoryName),
                 System.Drawing.Color.Gray, name + ":", System.Drawing.Color.CadetBlue);

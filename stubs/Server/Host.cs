@@ -205,7 +205,7 @@ namespace Server
             var serialPtr = Marshal.StringToHGlobalAnsi(serial);
             var socialClubPtr = Marshal.StringToHGlobalAnsi(socialClub);
             var refused = World.Banned.Contains(serial)
-                          || (bool) Call("OnIncomingConnection", ipPtr, ip.Length, serialPtr, serial.Length, socialClubPtr, socialClub.Length, socialClubId);
+                          || (bool?) Call("OnIncomingConnection", ipPtr, ip.Length, serialPtr, serial.Length, socialClubPtr, socialClub.Length, socialClubId) == true;
             Marshal.FreeHGlobal(ipPtr);
             Marshal.FreeHGlobal(serialPtr);
             Marshal.FreeHGlobal(socialClubPtr);
