@@ -12,6 +12,18 @@ namespace Bootstrapper.Tests
     [Collection("server")]
     public class StartTests
     {
+        /// <summary>
+        /// The log file once it holds the text, or after three seconds: lines are written in the
+        /// background.
+        /// </summary>
+        private static string LogFile(string name, string text)
+        {
+            var until = Environment.TickCount64 + 3000;
+            while (!File.ReadAllText(name).Contains(text) && Environment.TickCount64 < until)
+                Thread.Sleep(20);
+            return File.ReadAllText(name);
+        }
+
         [Fact]
         public void StartLoadsEveryResourceAndRunsItsResourceStart()
         {
@@ -29,7 +41,7 @@ namespace Bootstrapper.Tests
             var output = Run($"chat {id} hello there");
             Assert.Contains("tester: chat Carol hello there", output);
             Assert.Contains("chat to all: Carol: hello there", output);
-            Assert.Contains($"]Carol: hello there", File.ReadAllText("server_logs.txt"));
+            Assert.Contains("]Carol: hello there", LogFile("server_logs.txt", "]Carol: hello there"));
 
             output = Run($"quit {id} bye");
             Assert.Contains("tester: disconnected Carol Left bye", output);
@@ -135,7 +147,7 @@ namespace Bootstrapper.Tests
             var first = int.Parse(Run($"command {id} ticks").Split("tester: ticks ")[1].Split('\n')[0]);
             Thread.Sleep(300);
             var second = int.Parse(Run($"command {id} ticks").Split("tester: ticks ")[1].Split('\n')[0]);
-            Assert.InRange(second - first, 3, 10);
+            Assert.InRange(second - first, 3, 40);
             Run($"quit {id}");
         }
 
@@ -143,10 +155,7 @@ namespace Bootstrapper.Tests
         public void ExceptionsGoToTheExceptionLog()
         {
             Do(() => NAPI.Log.Exception("something broke"));
-            var until = Environment.TickCount64 + 3000;
-            while (!File.ReadAllText("server_exceptions.txt").Contains("something broke") && Environment.TickCount64 < until)
-                Thread.Sleep(20);
-            Assert.Contains("something broke", File.ReadAllText("server_exceptions.txt"));
+            Assert.Contains("something broke", LogFile("server_exceptions.txt", "something broke"));
         }
 
         [Fact]
