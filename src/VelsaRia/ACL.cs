@@ -69,8 +69,11 @@ namespace VelsaRia
 
         public bool DoesUserHaveAccessToCommand(Player player, string cmd)
         {
-            var listedBy = _groups.Where(g => g.Commands.Contains(cmd)).Select(g => g.Name).ToList();
-            var required = GameServer.CommandHandler.Find(cmd)?.ACLRequired;
+            // An alias is checked as the command it stands for.
+            var command = GameServer.CommandHandler.Find(cmd);
+            var name = command?.Command ?? cmd;
+            var listedBy = _groups.Where(g => g.Commands.Contains(name)).Select(g => g.Name).ToList();
+            var required = command?.ACLRequired;
             if (!listedBy.Any() && required == null)
                 return true;
 

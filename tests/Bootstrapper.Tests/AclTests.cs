@@ -14,10 +14,12 @@ namespace Bootstrapper.Tests
         {
             var id = Connect("Alice");
             Assert.Contains($"chat to {id}: {Refused}", Run($"command {id} restricted"));
+            Assert.Contains($"chat to {id}: {Refused}", Run($"command {id} r"));
             Assert.Contains("tester: login WrongPassword", Run($"command {id} login wrong"));
             Assert.Contains("tester: login LoginSuccessful Admin", Run($"command {id} login secret"));
             Assert.Contains("tester: login AlreadyLoggedIn Admin", Run($"command {id} login secret"));
             Assert.Contains("tester: restricted ran", Run($"command {id} restricted"));
+            Assert.Contains("tester: restricted ran", Run($"command {id} r"));
 
             Run($"command {id} logout");
             Assert.Contains($"chat to {id}: {Refused}", Run($"command {id} restricted"));

@@ -103,7 +103,7 @@ public class Main : Script
 
     public void Dynamic(Player player, string word) => Say($"dyn {word}");
 
-    [Command("restricted")]
+    [Command("restricted", Alias = "r")]
     public void Restricted(Player player) => Say("restricted ran");
 
     [Command("moderate", "USAGE: /moderate", "Moderator")]
