@@ -1,7 +1,6 @@
 // Stand-in for the native game server (see README): the vehicle natives over the in-memory World.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using static Server.World;
 
 namespace Server
