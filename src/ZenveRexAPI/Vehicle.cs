@@ -176,7 +176,7 @@ namespace ZenveRexAPI
             set { NAPI.Vehicle.SetVehicleLocked(this, value); }
         }
         public int Class => NAPI.Vehicle.GetVehicleClass((VehicleHash)Model);
-        public int ClassName => NAPI.Vehicle.GetVehicleClass((VehicleHash)Model);
+        public string ClassName => NAPI.Vehicle.GetVehicleClassName(Class);
 
         public void Repair() => NAPI.Vehicle.RepairVehicle(this);
         /// <summary>

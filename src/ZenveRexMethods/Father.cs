@@ -160,22 +160,22 @@ namespace ZenveRexAPI
 
         public void SendChatMessageToAll(string message, bool oldColors = true)
         {
-            _chatImplementation.SendChatMessageToAll(message, true);
+            _chatImplementation.SendChatMessageToAll(message, oldColors);
         }
 
         public void SendChatMessageToAll(string sender, string message, bool oldColors = true)
         {
-            _chatImplementation.SendChatMessageToAll(sender, message, true);
+            _chatImplementation.SendChatMessageToAll(sender, message, oldColors);
         }
 
         public void SendChatMessageToPlayer(Player player, string message, bool oldColors = true)
         {
-            _chatImplementation.SendChatMessageToPlayer(player, message, true);
+            _chatImplementation.SendChatMessageToPlayer(player, message, oldColors);
         }
 
         public void SendChatMessageToPlayer(Player player, string sender, string message, bool oldColors = true)
         {
-            _chatImplementation.SendChatMessageToPlayer(player, sender, message, true);
+            _chatImplementation.SendChatMessageToPlayer(player, sender, message, oldColors);
         }
 
         #endregion Chat

@@ -23,8 +23,10 @@ namespace ZenveRexMethods
             }
 
             // The native call takes rotation before direction, the reverse of this method's
-            // parameter order, and bobUpAndDown is not passed here.
+            // parameter order; it takes no bobUpAndDown, so that is set after creation.
             var handle = Rage.CreateMarker(markerType, pos.X, pos.Y, pos.Z, rot.X, rot.Y, rot.Z, dir.X, dir.Y, dir.Z, scale, color.ToInt32(), dimension);
+
+            if (bobUpAndDown) Rage.SetMarkerBobUpAndDown(handle, true);
 
             return RAGE.Entities.Markers.GetAt(handle);
         }

@@ -159,8 +159,8 @@ namespace ZenveRexMethods
         public List<ZenveRexAPI.Entity> GetVehicleOccupants(NetHandle vehicle)
         {
             // The seat count comes from static model data, so a model that is missing or has no
-            // passenger count falls back to four seats in the overload below.
-            var vehicleMaxOccupants = GetVehicleMaxPassengers((VehicleHash)NAPI.Entity.GetEntityModel(vehicle));
+            // occupant count falls back to four seats in the overload below.
+            var vehicleMaxOccupants = GetVehicleMaxOccupants((VehicleHash)NAPI.Entity.GetEntityModel(vehicle));
 
             return GetVehicleOccupants(vehicle, vehicleMaxOccupants);
         }

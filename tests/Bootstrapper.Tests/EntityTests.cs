@@ -89,6 +89,45 @@ namespace Bootstrapper.Tests
             Run($"quit {id}");
         }
 
+        [Fact]
+        public void EveryOccupiedSeatFromTheDriversOnIsListed()
+        {
+            var alice = Connect("Alice");
+            var bob = Connect("Bob");
+            Do(() =>
+            {
+                var adder = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0);
+                Player(alice).SetIntoVehicle(adder, 0);
+                Player(bob).SetIntoVehicle(adder, 1);
+                Assert.Equal(new Entity[] { Player(alice), Player(bob) }, adder.Occupants);
+                var blista = NAPI.Vehicle.CreateVehicle(VehicleHash.Blista, new Vector3(0, 0, 0), 0, 0, 0);
+                Player(bob).SetIntoVehicle(blista, 3);
+                Assert.Equal(new Entity[] { Player(bob) }, blista.Occupants);
+                adder.Delete();
+                blista.Delete();
+            });
+            Run($"quit {alice}", $"quit {bob}");
+        }
+
+        [Fact]
+        public void AVehiclesClassNameIsTheNameOfItsClass()
+        {
+            Do(() =>
+            {
+                var vehicle = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0);
+                Assert.Equal("Super", vehicle.ClassName);
+                vehicle.Delete();
+            });
+        }
+
+        [Fact]
+        public void ModelNamesLookUpTheirHashAndAnUnknownNameGivesZero()
+        {
+            Assert.Equal(3078201489u, (uint) NAPI.Util.VehicleNameToModel("adder"));
+            Assert.Equal(453432689u, (uint) NAPI.Util.WeaponNameToModel("Pistol"));
+            Assert.Equal(0u, (uint) NAPI.Util.VehicleNameToModel("nothing"));
+        }
+
         private static (byte, float, byte, byte) Fields(HeadOverlay overlay) => (overlay.Index, overlay.Opacity, overlay.Color, overlay.SecondaryColor);
 
         [Fact]
@@ -210,6 +249,17 @@ namespace Bootstrapper.Tests
                 foreach (var entity in all) entity.Delete();
                 Assert.All(all, e => Assert.False(e.Exists));
                 Assert.DoesNotContain(marker, NAPI.Pools.GetAllMarkers());
+            });
+        }
+
+        [Fact]
+        public void AMarkerCreatedBobbingBobs()
+        {
+            Do(() =>
+            {
+                var marker = NAPI.Marker.CreateMarker(1, new Vector3(0, 0, 0), new Vector3(0, 0, 1), new Vector3(0, 0, 0), 1, new Color(0, 0, 0), true);
+                Assert.True(NAPI.Marker.GetMarkerBobUpAndDown(marker));
+                marker.Delete();
             });
         }
 

@@ -77,6 +77,13 @@ namespace Bootstrapper.Tests
         }
 
         [Fact]
+        public void TheLegacyApiKeepsTheOldColourSwitch()
+        {
+            var output = Capture(() => API.Shared.SendChatMessageToAll("~r~x", false));
+            Assert.Contains("chat to all: ~r~x", output);
+        }
+
+        [Fact]
         public void AHandlerCancelsAnIncomingConnection()
         {
             var output = Run("connect Mallory 10.0.0.9 serial-m Mallory");
