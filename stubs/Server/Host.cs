@@ -271,6 +271,10 @@ namespace Server
             var args = parameters.Select((p, i) => Convert.ChangeType(parts[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
             if (parts[0] == "OnTrailerAttached")
                 World.AttachTrailer((ushort) args[0], (ushort) args[1]);
+            if (parts[0] == "OnPlayerEnterVehicle")
+                Natives.PutPlayerIntoVehicle((ushort) args[0], (ushort) args[1], (byte) (sbyte) args[2]);
+            if (parts[0] == "OnPlayerExitVehicle")
+                World.LeaveVehicle((ushort) args[0]);
             Call(parts[0], args);
         }
     }

@@ -73,7 +73,7 @@ namespace Server
 
         #region Vehicle seat
 
-        private static void PutPlayerIntoVehicle(ushort id, ushort vehicleId, byte seat)
+        internal static void PutPlayerIntoVehicle(ushort id, ushort vehicleId, byte seat)
         {
             LeaveVehicle(id);
             Get(VehicleType, vehicleId).Map<int, ushort>("Seats")[seat] = id;

@@ -322,10 +322,11 @@ namespace Bootstrapper.Tests
                 trailer = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0).Id;
                 checkpoint = NAPI.Checkpoint.CreateCheckpoint(1, new Vector3(0, 0, 0), new Vector3(0, 0, 0), 1, new Color(0, 0, 0)).Id;
             });
-            var output = Run($"OnPlayerEnterVehicle {id} {car} -1", $"OnPlayerStartExitVehicle {id} {car}", $"OnPlayerDamage {id} 10 5",
+            var output = Run($"OnPlayerEnterVehicle {id} {car} 0", $"OnPlayerStartExitVehicle {id} {car}", $"OnPlayerExitVehicle {id} {car}", $"OnPlayerDamage {id} 10 5",
                 $"OnPlayerWeaponChange {id} 1 2", $"OnVehicleDamage {car} 3 4", $"OnTrailerAttached {car} {trailer}",
                 $"OnPlayerEnterCheckpoint {id} {checkpoint}", $"OnVehicleTyreBurst {car} 2", $"OnVehicleDeath {car} 0 65535", "OnNothing 1", $"OnPlayerDamage {id}");
-            Assert.Contains($"tester: enter vehicle Ezra {car} -1", output);
+            Assert.Contains($"tester: enter vehicle Ezra {car} 0 in {car} seat 0 occupant True", output);
+            Assert.Contains($"tester: exit vehicle Ezra {car} in vehicle False", output);
             Assert.Contains($"tester: exit vehicle attempt Ezra {car}", output);
             Assert.Contains("tester: damage Ezra 10 5", output);
             Assert.Contains("tester: weapon Ezra 1 2", output);

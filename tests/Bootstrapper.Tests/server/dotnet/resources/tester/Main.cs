@@ -41,7 +41,10 @@ public class Main : Script
     public void OnChat(Player player, string text) => Say($"chat {player.Name} {text}");
 
     [ServerEvent(Event.PlayerEnterVehicle)]
-    public void OnEnterVehicle(Player player, Vehicle vehicle, sbyte seat) => Say($"enter vehicle {player.Name} {vehicle.Id} {seat}");
+    public void OnEnterVehicle(Player player, Vehicle vehicle, sbyte seat) => Say($"enter vehicle {player.Name} {vehicle.Id} {seat} in {player.Vehicle?.Id} seat {player.VehicleSeat} occupant {vehicle.Occupants.Contains(player)}");
+
+    [ServerEvent(Event.PlayerExitVehicle)]
+    public void OnExitVehicle(Player player, Vehicle vehicle) => Say($"exit vehicle {player.Name} {vehicle.Id} in vehicle {player.IsInVehicle}");
 
     [ServerEvent(Event.PlayerExitVehicleAttempt)]
     public void OnExitVehicleAttempt(Player player, Vehicle vehicle) => Say($"exit vehicle attempt {player.Name} {vehicle.Id}");
