@@ -9,14 +9,12 @@ namespace Bootstrapper.Tests
     [Collection("server")]
     public class EntityTests
     {
-        private static readonly VehicleHash Adder = (VehicleHash) 0xB779A091;
-
         [Fact]
         public void AVehicleIsCreatedItsPropertiesReadBackAndItIsDeleted()
         {
             var output = Capture(() =>
             {
-                var vehicle = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(1, 2, 3), 90, 4, 5, "PLATE1", 200, true, false, 2);
+                var vehicle = NAPI.Vehicle.CreateVehicle(VehicleHash.Adder, new Vector3(1, 2, 3), 90, 4, 5, "PLATE1", 200, true, false, 2);
                 Assert.Equal(new Vector3(1, 2, 3), vehicle.Position);
                 Assert.Equal(90, vehicle.Rotation.Z);
                 Assert.Equal((4, 5), (vehicle.PrimaryColor, vehicle.SecondaryColor));
@@ -73,7 +71,7 @@ namespace Bootstrapper.Tests
             Do(() =>
             {
                 var player = Player(id);
-                var vehicle = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0);
+                var vehicle = NAPI.Vehicle.CreateVehicle(VehicleHash.Adder, new Vector3(0, 0, 0), 0, 0, 0);
                 player.SetIntoVehicle(vehicle, 0);
                 Assert.True(player.IsInVehicle);
                 Assert.Same(vehicle, player.Vehicle);
@@ -96,7 +94,7 @@ namespace Bootstrapper.Tests
             var bob = Connect("Bob");
             Do(() =>
             {
-                var adder = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0);
+                var adder = NAPI.Vehicle.CreateVehicle(VehicleHash.Adder, new Vector3(0, 0, 0), 0, 0, 0);
                 Player(alice).SetIntoVehicle(adder, 0);
                 Player(bob).SetIntoVehicle(adder, 1);
                 Assert.Equal(new Entity[] { Player(alice), Player(bob) }, adder.Occupants);
@@ -114,7 +112,7 @@ namespace Bootstrapper.Tests
         {
             Do(() =>
             {
-                var vehicle = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0);
+                var vehicle = NAPI.Vehicle.CreateVehicle(VehicleHash.Adder, new Vector3(0, 0, 0), 0, 0, 0);
                 Assert.Equal("Super", vehicle.ClassName);
                 vehicle.Delete();
             });
@@ -318,8 +316,8 @@ namespace Bootstrapper.Tests
             ushort car = 0, trailer = 0, checkpoint = 0;
             Do(() =>
             {
-                car = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0).Id;
-                trailer = NAPI.Vehicle.CreateVehicle(Adder, new Vector3(0, 0, 0), 0, 0, 0).Id;
+                car = NAPI.Vehicle.CreateVehicle(VehicleHash.Adder, new Vector3(0, 0, 0), 0, 0, 0).Id;
+                trailer = NAPI.Vehicle.CreateVehicle(VehicleHash.Adder, new Vector3(0, 0, 0), 0, 0, 0).Id;
                 checkpoint = NAPI.Checkpoint.CreateCheckpoint(1, new Vector3(0, 0, 0), new Vector3(0, 0, 0), 1, new Color(0, 0, 0)).Id;
             });
             var output = Run($"OnPlayerEnterVehicle {id} {car} 0", $"OnPlayerStartExitVehicle {id} {car}", $"OnPlayerExitVehicle {id} {car}", $"OnPlayerDamage {id} 10 5",
