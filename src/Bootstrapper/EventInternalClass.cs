@@ -185,8 +185,7 @@ namespace Bootstrapper
                         // reads it back with JsonConvert.DeserializeObject, so the original CLR
                         // type is not restored.
                         arg.Type = (byte)ArgumentTypes.Object;
-                        // The pointer is tagged Object, not String, so FreeStrings never releases
-                        // this allocation.
+                        // FreeStrings releases this allocation along with the String-tagged ones.
                         arg.StringValue = Marshal.StringToCoTaskMemUTF8(JsonConvert.SerializeObject(obj));
                         return arg;
                     }
@@ -263,14 +262,14 @@ namespace Bootstrapper
             }
 
             /// <summary>
-            /// Only String-tagged arguments are released. Object-tagged JSON strings allocated by
-            /// FromObject are not released here.
+            /// Releases the String-tagged arguments and the Object-tagged JSON strings that
+            /// FromObject allocated.
             /// </summary>
             [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
             public static void FreeStrings(Argument[] args)
             {
                 for (int i = 0; i < args.Length; i++)
-                    if (args[i].Type == (byte)ArgumentTypes.String)
+                    if (args[i].Type == (byte)ArgumentTypes.String || args[i].Type == (byte)ArgumentTypes.Object)
                         Marshal.ZeroFreeCoTaskMemUTF8(args[i].StringValue);
             }
         }

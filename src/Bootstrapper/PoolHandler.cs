@@ -19,11 +19,14 @@ namespace Bootstrapper
             switch (type)
             {
                 case EntityType.Player:
-                    // Players are added without a duplicate check, unlike every other entity type,
-                    // so a repeated create for the same handle can list that player twice.
+                    // The Contains check stops a repeated create notification from listing the same
+                    // player twice.
                     var player = new Client(handle);
                     if (create)
-                        VelsaRia.GameServer.Clients.Add(player);
+                    {
+                        if (!VelsaRia.GameServer.Clients.Contains(player))
+                            VelsaRia.GameServer.Clients.Add(player);
+                    }
                     else
                         VelsaRia.GameServer.Clients.Remove(player);
                     break;

@@ -732,7 +732,7 @@ namespace Bootstrapper
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void DoesPlayerHaveDecorationDelegate(ushort id, uint collection, uint overlay);
+        public delegate bool DoesPlayerHaveDecorationDelegate(ushort id, uint collection, uint overlay);
 
         public static DoesPlayerHaveDecorationDelegate DoesPlayerHaveDecoration;
 

@@ -70,8 +70,8 @@ namespace VelsaRia
                 var value = localEvents[i].Method.Invoke(localEvents[i].Script, arguments);
 
                 // Only a handler returning false stops the chain; handlers after it are not
-                // invoked. Other return values are ignored.
-                if (value.GetType() == typeof(bool) && !(bool) value) return false;
+                // invoked. Other return values, and null from a void handler, are ignored.
+                if (value is bool && !(bool) value) return false;
             }
 
             return true;

@@ -191,19 +191,25 @@ namespace VelsaRia
         }
 
         /// <summary>
-        /// Async void means exceptions from opening or writing the file cannot be observed by the
-        /// caller.
+        /// Async void leaves the caller no way to observe a failure, so one from opening or writing
+        /// the file goes to the exception log instead of ending the process.
         /// </summary>
         private static async void FileWriteAsync(
             string filePath, string messaage)
         {
-
+            try
+            {
                 using (FileStream stream = new FileStream(filePath, FileMode.Append, 
                     FileAccess.Write, FileShare.Read, 4096, useAsync: true))
                 using (StreamWriter sw = new StreamWriter(stream))
                 {
                     await sw.WriteLineAsync(messaage).ConfigureAwait(false);
                 }
+            }
+            catch (Exception ex)
+            {
+                LogException(ex.ToString());
+            }
         }
     }
 }

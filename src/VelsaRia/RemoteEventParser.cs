@@ -32,10 +32,13 @@ namespace VelsaRia
             if (RemoteEvent != eventNameHash) return;
             var len = Parameters.Length;
 
-            // Two shapes skip conversion. A lone parameter gets only the sender, and a second
-            // parameter of type object[] gets the raw arguments.
+            // Three shapes skip conversion. No parameter gets nothing, a lone parameter gets only
+            // the sender, and a second parameter of type object[] gets the raw arguments.
             switch (len)
             {
+                case 0:
+                    Method.Invoke(ClassInstance, null);
+                    return;
                 case 1:
                     Method.Invoke(ClassInstance, new object[] {sender});
                     return;

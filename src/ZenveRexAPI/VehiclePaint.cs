@@ -28,7 +28,7 @@ namespace ZenveRexAPI
             Color = number & 255;
         }
 
-        public int ToInt32() => (Color << 24) + (Type << 16);
+        public int ToInt32() => (Type << 8) + Color;
     }
 
 }

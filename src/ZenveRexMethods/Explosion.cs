@@ -33,10 +33,9 @@ namespace ZenveRexMethods
         public void CreateOwnedProjectile(ZenveRexAPI.Player owner, WeaponHash weapon, Vector3 start, Vector3 target, int damage, float speed = -1f,
                                           uint dimension = uint.MaxValue)
         {
-            // Same as the unowned call, but the owner's handle value replaces the null owner
-            // argument.
+            // Same as the unowned call, but the owner's handle replaces the null owner argument.
             NAPI.Native.SendNativeToPlayersInDimension(dimension, 0xD2F6F6FC4C503C52L, start.X, start.Y, start.Z, target.X, target.Y, target.Z, damage, 1, ( int ) ( uint ) weapon,
-                                                      owner.Handle.Value, true, false, speed);
+                                                      owner.Handle, true, false, speed);
         }
     }
 }

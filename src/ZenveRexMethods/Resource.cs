@@ -89,9 +89,8 @@ namespace ZenveRexMethods
             if (info == null || info.Type != ResourceType.map)
                 return new string[0];
 
-            // Gamemodes are split on commas as stored, with no trimming, so "race, dm" yields
-            // "race" and " dm".
-            return string.IsNullOrEmpty(info.Gamemodes) ? new string[0] : info.Gamemodes.Split(',');
+            // Gamemodes are split on commas and trimmed, so "race, dm" yields "race" and "dm".
+            return string.IsNullOrEmpty(info.Gamemodes) ? new string[0] : info.Gamemodes.Split(',').Select(g => g.Trim()).ToArray();
         }
 
         public string GetCurrentGamemode()

@@ -314,9 +314,8 @@ namespace ZenveRexMethods
 
         public void RemoveVehicleMod(NetHandle vehicle, int modType)
         {
-            // Removing a mod writes mod index 0 rather than clearing the slot, so a getter
-            // afterwards returns 0.
-            SetVehicleMod(vehicle, modType, 0);
+            // Mod index -1 clears the slot, so a getter afterwards returns -1.
+            SetVehicleMod(vehicle, modType, -1);
         }
 
         public void SetVehicleBulletproofTyres(NetHandle vehicle, bool state)

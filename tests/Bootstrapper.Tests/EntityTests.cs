@@ -27,6 +27,8 @@ namespace Bootstrapper.Tests
                 Assert.Equal(new Color(10, 20, 30), vehicle.CustomPrimaryColor);
                 vehicle.PrimaryPaint = new VehiclePaint(3, 12);
                 Assert.Equal((3, 12), (vehicle.PrimaryPaint.Type, vehicle.PrimaryPaint.Color));
+                var packed = new VehiclePaint(vehicle.PrimaryPaint.ToInt32());
+                Assert.Equal((3, 12), (packed.Type, packed.Color));
                 vehicle.NeonColor = new Color(1, 2, 3);
                 Assert.Equal((1, 2, 3), (vehicle.NeonColor.Red, vehicle.NeonColor.Green, vehicle.NeonColor.Blue));
                 vehicle.Neons = vehicle.SpecialLight = vehicle.CustomTires = true;
@@ -37,7 +39,7 @@ namespace Bootstrapper.Tests
                 vehicle.WheelType = 4;
                 Assert.Equal((3, 2, 1, 4), (vehicle.GetMod(11), vehicle.Livery, vehicle.WindowTint, vehicle.WheelType));
                 vehicle.RemoveMod(11);
-                Assert.Equal(0, vehicle.GetMod(11));
+                Assert.Equal(-1, vehicle.GetMod(11));
                 vehicle.SetExtra(1, true);
                 Assert.True(vehicle.GetExtra(1) && !vehicle.GetExtra(2));
                 NAPI.Vehicle.SetVehicleSirenState(vehicle, true);

@@ -75,11 +75,13 @@ namespace Bootstrapper.Tests
             {
                 NAPI.Native.SendNativeToPlayer(Player(id), 0x1234ul, 1, "a");
                 NAPI.Explosion.CreateExplosion(default, new Vector3(0, 0, 0));
+                NAPI.Explosion.CreateOwnedProjectile(Player(id), WeaponHash.Pistol, new Vector3(0, 0, 0), new Vector3(1, 0, 0), 5);
                 NAPI.Particle.CreateParticleEffectOnPosition("lib", "fx", new Vector3(0, 0, 1), new Vector3(0, 0, 0), 2);
                 NAPI.Notification.SendNotificationToPlayer(Player(id), "look");
             });
             Assert.Contains($"native 0x0000000000001234 to {id}: int 1, string \"a\"", output);
             Assert.Matches($"native 0xE3AD2BDBAEE269AC to [0-9, ]*{id}[0-9, ]*: float 0, float 0, float 0, int 0, float 1, bool True, bool False, float 1", output);
+            Assert.Matches($"native 0xD2F6F6FC4C503C52 to [0-9, ]*{id}[0-9, ]*: (float [01], ){{6}}int 5, int 1, int 453432689, entity Player {id}, bool True", output);
             Assert.Matches($"native 0x25129531F77B9ED3 to [0-9, ]*{id}[0-9, ]*: string \"lib\", string \"fx\", float 0, float 0, float 1", output);
             Assert.Contains($"notification to {id}: look", output);
             Run($"quit {id}");
