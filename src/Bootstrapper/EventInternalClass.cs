@@ -11,7 +11,7 @@ namespace Bootstrapper
     [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
     internal class EventInternalClass
     {
-        internal delegate void SetValueDegate(IntPtr value);
+        internal delegate void SetValueDelegate(IntPtr value);
 
         /// <summary>
         /// The host's resolver: a native's name (a Rage field name) to its function pointer, or
@@ -561,32 +561,32 @@ namespace Bootstrapper
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
         public static void OnVehicleDamage(ushort vehicleId, float bodyHealthLoss, float engineHealthLoss)
         {
-            var client = Entities.Vehicles.GetAt(vehicleId);
-            GameServer.EventHandler.Parse(Event.VehicleDamage, new object[] {client, bodyHealthLoss, engineHealthLoss});
+            var vehicle = Entities.Vehicles.GetAt(vehicleId);
+            GameServer.EventHandler.Parse(Event.VehicleDamage, new object[] {vehicle, bodyHealthLoss, engineHealthLoss});
         }
 
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
-        public static void OnVehicleSirenToggle(ushort vehicle, bool toggle)
+        public static void OnVehicleSirenToggle(ushort vehicleId, bool toggle)
         {
-            var client = Entities.Vehicles.GetAt(vehicle);
+            var vehicle = Entities.Vehicles.GetAt(vehicleId);
             
             // Only the vehicle is passed; the toggle state is not forwarded.
-            GameServer.EventHandler.Parse(Event.VehicleSirenToggle, new object[] {client});
+            GameServer.EventHandler.Parse(Event.VehicleSirenToggle, new object[] {vehicle});
         }
 
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
-        public static void OnVehicleHornToggle(ushort vehicle)
+        public static void OnVehicleHornToggle(ushort vehicleId)
         {
-            var client = Entities.Vehicles.GetAt(vehicle);
-            GameServer.EventHandler.Parse(Event.VehicleHornToggle, new object[] { client });
+            var vehicle = Entities.Vehicles.GetAt(vehicleId);
+            GameServer.EventHandler.Parse(Event.VehicleHornToggle, new object[] { vehicle });
         }
 
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
-        public static void OnTrailerAttached(ushort vehicle, ushort trailerId)
+        public static void OnTrailerAttached(ushort vehicleId, ushort trailerId)
         {
-            var client = Entities.Vehicles.GetAt(vehicle);
+            var vehicle = Entities.Vehicles.GetAt(vehicleId);
             Vehicle trailer = Entities.Vehicles.GetAt(trailerId);
-            GameServer.EventHandler.Parse(Event.VehicleTrailerChange, new object[] {client, trailer});
+            GameServer.EventHandler.Parse(Event.VehicleTrailerChange, new object[] {vehicle, trailer});
         }
 
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]

@@ -169,7 +169,7 @@ namespace Bootstrapper
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate bool GetMarkertVisibleDelegate(ushort id);
+        public delegate bool GetMarkerVisibleDelegate(ushort id);
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
@@ -405,7 +405,7 @@ namespace Bootstrapper
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
         public delegate ushort CreateTextLabelDelegate([MarshalAs(UnmanagedType.LPUTF8Str)] string text, float x,
-            float y, float z, int font, int color, float range, bool seethough, uint dimension);
+            float y, float z, int font, int color, float range, bool seethrough, uint dimension);
         public static CreateTextLabelDelegate CreateTextLabel;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
@@ -1183,14 +1183,14 @@ namespace Bootstrapper
         /// </summary>
         public static unsafe ushort _CreateDummyEntity(int dummyType, int count, string[] key, uint dimension)
         {
-            var userData = new ulong[count];
+            var hashedKeys = new ulong[count];
             for (int i = 0; i < count; i++)
             {
-                userData[i] = XXHash64.Hash(0, Encoding.UTF8.GetBytes(key[i]));
+                hashedKeys[i] = XXHash64.Hash(0, Encoding.UTF8.GetBytes(key[i]));
             }
             // Returning from inside the fixed block still unpins the array only after the native
             // call finishes, so the pointer stays valid for the whole call.
-            fixed (ulong* pKeysArray = userData)
+            fixed (ulong* pKeysArray = hashedKeys)
             {
                 return CreateDummyEntity(dummyType, count, pKeysArray, dimension);
             }
@@ -1241,41 +1241,41 @@ namespace Bootstrapper
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate ulong TriggerClientEventEventedDelegate(ushort id, ulong text);
+        public delegate ulong TriggerClientEventEventedDelegate(ushort id, ulong eventNameHash);
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void TriggerClientEventForAllDelegate(ulong text);
+        public delegate void TriggerClientEventForAllDelegate(ulong eventNameHash);
 
         public static TriggerClientEventForAllDelegate TriggerClientEventForAll;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void TriggerClientEventInDimensionDelegate(uint dimension, ulong text);
+        public delegate void TriggerClientEventInDimensionDelegate(uint dimension, ulong eventNameHash);
 
         public static TriggerClientEventInDimensionDelegate TriggerClientEventInDimension;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void TriggerClientEventInRangeDelegate(float x, float y, float z, float range, uint dimension, ulong text);
+        public delegate void TriggerClientEventInRangeDelegate(float x, float y, float z, float range, uint dimension, ulong eventNameHash);
 
         public static TriggerClientEventInRangeDelegate TriggerClientEventInRange;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void TriggerClientEventDelegate(ushort id, ulong text);
+        public delegate void TriggerClientEventDelegate(ushort id, ulong eventNameHash);
 
         public static TriggerClientEventDelegate TriggerClientEvent;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void TriggerClientEventForPlayersDelegate(ushort[] players, int playersCount, ulong text);
+        public delegate void TriggerClientEventForPlayersDelegate(ushort[] players, int playersCount, ulong eventNameHash);
 
         public static TriggerClientEventForPlayersDelegate TriggerClientEventForPlayers;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void TriggerLocalEventDelegate(ulong text);
+        public delegate void TriggerLocalEventDelegate(ulong eventNameHash);
 
         public static TriggerLocalEventDelegate TriggerLocalEvent;
 
@@ -1420,12 +1420,12 @@ namespace Bootstrapper
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void SetVehicleModDelegate(ushort id, int state, int mod);
+        public delegate void SetVehicleModDelegate(ushort id, int slot, int mod);
         public static SetVehicleModDelegate SetVehicleMod;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate int GetVehicleModDelegate(ushort id, int state);
+        public delegate int GetVehicleModDelegate(ushort id, int slot);
         public static GetVehicleModDelegate GetVehicleMod;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
@@ -1495,12 +1495,12 @@ namespace Bootstrapper
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate void SetVehicleExtraDelegate(ushort id, int state, bool toggle);
+        public delegate void SetVehicleExtraDelegate(ushort id, int slot, bool toggle);
         public static SetVehicleExtraDelegate SetVehicleExtra;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]
         [SuppressUnmanagedCodeSecurity]
-        public delegate bool GetVehicleExtraDelegate(ushort id, int state);
+        public delegate bool GetVehicleExtraDelegate(ushort id, int slot);
         public static GetVehicleExtraDelegate GetVehicleExtra;
 
         [UnmanagedFunctionPointer(CallingConvention.Winapi)]

@@ -314,9 +314,9 @@ namespace RAGE
         }
 
         /// <summary>
-        /// Builds a fresh wrapper for the id and type and stores it. Because each call makes a new
-        /// instance, the duplicate check in the pool never matches, and a repeated id replaces the
-        /// slot while the older wrapper remains in the list.
+        /// Builds a fresh wrapper for the id and type and stores it. Entity.Equals compares ids, so
+        /// for an id already pooled nothing is stored and the new wrapper is returned while the
+        /// slot keeps the first one.
         /// </summary>
         internal static Entity Create(EntityType type, ushort entityId)
         {

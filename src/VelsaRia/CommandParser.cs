@@ -49,24 +49,24 @@ namespace VelsaRia
             Resource = res;
 
             var dir = "";
-            var num = 0;
+            var commandCount = 0;
 
             foreach (var engine in res.Engines)
             {
                 dir = engine.ResourceParent.DirectoryName;
 
-                var methodInfo = engine.CompiledScript.GetType()
+                var methods = engine.CompiledScript.GetType()
                                        .GetMethods(BindingFlags.Instance
                                                    | BindingFlags.Static | BindingFlags.Public
-                                                   | BindingFlags.NonPublic).Where(ifo => ifo.CustomAttributes.Any(att => att.AttributeType == typeof(CommandAttribute))).ToList();
+                                                   | BindingFlags.NonPublic).Where(m => m.CustomAttributes.Any(att => att.AttributeType == typeof(CommandAttribute))).ToList();
 
-                if (methodInfo.Any())
-                    Program.Output(string.Format("{0}: loading commands.. found {1} command(s)", dir, methodInfo.Count), System.Drawing.Color.Gray, dir + ":", System.Drawing.Color.CadetBlue);
+                if (methods.Any())
+                    Program.Output(string.Format("{0}: loading commands.. found {1} command(s)", dir, methods.Count), System.Drawing.Color.Gray, dir + ":", System.Drawing.Color.CadetBlue);
                 
 
-                foreach (var method in methodInfo)
+                foreach (var method in methods)
                 {
-                    ++num;
+                    ++commandCount;
 
                     var comAttr = method.GetCustomAttribute<CommandAttribute>();
                     var methodParams = method.GetParameters();
@@ -148,12 +148,12 @@ namespace VelsaRia
                     {
                         parser.Aliases = comAttr.Alias.Split(',').ToArray();
 
-                        foreach (var i in parser.Aliases)
+                        foreach (var alias in parser.Aliases)
                         {
-                            if (ResourceCommands.ContainsKey(i))
-                                Program.Output(string.Format("{0}: command '{1}' already exists!", dir, i), System.Drawing.Color.Yellow, dir + ":", System.Drawing.Color.CadetBlue);
+                            if (ResourceCommands.ContainsKey(alias))
+                                Program.Output(string.Format("{0}: command '{1}' already exists!", dir, alias), System.Drawing.Color.Yellow, dir + ":", System.Drawing.Color.CadetBlue);
                             else
-                                ResourceCommands.Add(i, parser);
+                                ResourceCommands.Add(alias, parser);
                         }
                     }
                     // The main name follows the same first-wins rule, also across the engines of
@@ -165,9 +165,9 @@ namespace VelsaRia
                 }
             }
 
-            // num counts every attributed method, including names rejected as duplicates. dir
+            // commandCount counts every attributed method, including names rejected as duplicates. dir
             // holds the last engine's directory.
-            if (ResourceCommands.Any()) Program.Output(string.Format("{0}: loaded {1} commands(s)", dir, num), System.Drawing.Color.Gray, dir + ":", System.Drawing.Color.CadetBlue);
+            if (ResourceCommands.Any()) Program.Output(string.Format("{0}: loaded {1} commands(s)", dir, commandCount), System.Drawing.Color.Gray, dir + ":", System.Drawing.Color.CadetBlue);
         }
     }
 }

@@ -59,42 +59,42 @@ namespace VelsaRia
         internal static void Output(string str, System.Drawing.Color textColor, string target, System.Drawing.Color targetColor)
         {
             // Text matching target is drawn in targetColor and everything else in textColor.
-            StyleSheet mainframeSyle = new StyleSheet(textColor);
-            mainframeSyle.AddStyle(target, targetColor);
-            Colorful.Console.WriteLineStyled(str, mainframeSyle);
+            StyleSheet styleSheet = new StyleSheet(textColor);
+            styleSheet.AddStyle(target, targetColor);
+            Colorful.Console.WriteLineStyled(str, styleSheet);
             Log(str);
         }
         internal static void Output(string str, System.Drawing.Color textColor, string target, System.Drawing.Color targetColor, string target2, System.Drawing.Color target2Color)
         {
-            StyleSheet mainframeSyle = new StyleSheet(textColor);
-            mainframeSyle.AddStyle(target, targetColor);
-            mainframeSyle.AddStyle(target2, target2Color);
-            Colorful.Console.WriteLineStyled(str, mainframeSyle);
+            StyleSheet styleSheet = new StyleSheet(textColor);
+            styleSheet.AddStyle(target, targetColor);
+            styleSheet.AddStyle(target2, target2Color);
+            Colorful.Console.WriteLineStyled(str, styleSheet);
             Log(str);
         }
         internal static void Output(string str, System.Drawing.Color textColor, string[] target, System.Drawing.Color targetColor)
         {
-            StyleSheet mainframeSyle = new StyleSheet(textColor);
+            StyleSheet styleSheet = new StyleSheet(textColor);
             foreach (var item in target)
             {
-                mainframeSyle.AddStyle(item, targetColor);
+                styleSheet.AddStyle(item, targetColor);
             }
-            Colorful.Console.WriteLineStyled(str, mainframeSyle);
+            Colorful.Console.WriteLineStyled(str, styleSheet);
             Log(str);
         }
 
         internal static void Output(string str, System.Drawing.Color textColor, string[] target, System.Drawing.Color targetColor, string[] target2, System.Drawing.Color target2Color)
         {
-            StyleSheet mainframeSyle = new StyleSheet(textColor);
+            StyleSheet styleSheet = new StyleSheet(textColor);
             foreach (var item in target)
             {
-                mainframeSyle.AddStyle(item, targetColor);
+                styleSheet.AddStyle(item, targetColor);
             }
             foreach (var item in target2)
             {
-                mainframeSyle.AddStyle(item, target2Color);
+                styleSheet.AddStyle(item, target2Color);
             }
-            Colorful.Console.WriteLineStyled(str, mainframeSyle);
+            Colorful.Console.WriteLineStyled(str, styleSheet);
             Log(str);
         }
 
@@ -179,15 +179,15 @@ namespace VelsaRia
         /// Contains no await, so it runs synchronously inside the caller's lock. The writer flushes
         /// each line, so it reaches the file at once.
         /// </summary>
-        private static async void FileWriteSyncDefault(string messaage)
+        private static async void FileWriteSyncDefault(string message)
         {
-            SWriter.WriteLine(messaage);
+            SWriter.WriteLine(message);
         }
 
 
-        private static async void FileWriteSyncException(string messaage)
+        private static async void FileWriteSyncException(string message)
         {
-            SWriterEx.WriteLine(messaage);
+            SWriterEx.WriteLine(message);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace VelsaRia
         /// the file goes to the exception log instead of ending the process.
         /// </summary>
         private static async void FileWriteAsync(
-            string filePath, string messaage)
+            string filePath, string message)
         {
             try
             {
@@ -203,7 +203,7 @@ namespace VelsaRia
                     FileAccess.Write, FileShare.Read, 4096, useAsync: true))
                 using (StreamWriter sw = new StreamWriter(stream))
                 {
-                    await sw.WriteLineAsync(messaage).ConfigureAwait(false);
+                    await sw.WriteLineAsync(message).ConfigureAwait(false);
                 }
             }
             catch (Exception ex)

@@ -57,9 +57,9 @@ namespace VelsaRia
             Reload();
         }
 
-        public void UnregisterRuntime(ulong eventName)
+        public void UnregisterRuntime(ulong eventNameHash)
         {
-            if (_injectedEvents.ContainsKey(eventName)) _injectedEvents.Remove(eventName);
+            if (_injectedEvents.ContainsKey(eventNameHash)) _injectedEvents.Remove(eventNameHash);
 
             Reload();
         }

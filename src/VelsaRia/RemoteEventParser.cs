@@ -92,15 +92,15 @@ namespace VelsaRia
             foreach (var engine in res.Engines)
             {
                 dir = engine.ResourceParent.DirectoryName;
-                var methodInfo = engine.CompiledScript.GetType()
+                var methods = engine.CompiledScript.GetType()
                     .GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                                       .Where(ifo => ifo.CustomAttributes.Any(att => att.AttributeType == typeof(RemoteEventAttribute))).ToList();
+                                       .Where(m => m.CustomAttributes.Any(att => att.AttributeType == typeof(RemoteEventAttribute))).ToList();
 
-                if (methodInfo.Any())
-                    Program.Output(string.Format("{0}: loading remote events.. found {1} remote event(s)", dir, methodInfo.Count), System.Drawing.Color.Gray, dir + ":", System.Drawing.Color.CadetBlue);
+                if (methods.Any())
+                    Program.Output(string.Format("{0}: loading remote events.. found {1} remote event(s)", dir, methods.Count), System.Drawing.Color.Gray, dir + ":", System.Drawing.Color.CadetBlue);
                 
 
-                foreach (var method in methodInfo)
+                foreach (var method in methods)
                 {
                     var evAttr = method.GetCustomAttribute<RemoteEventAttribute>();
                     var methodParams = method.GetParameters();

@@ -67,13 +67,13 @@ namespace ZenveRexMethods
 
 					if (obj is byte[])
 					{
-						byte[] bita = (byte[])obj;
+						byte[] buffer = (byte[])obj;
 
 						// The pointer is only valid inside fixed, so the push completes before the
 						// array is unpinned.
-						fixed (byte* ptr = bita)
+						fixed (byte* ptr = buffer)
 						{
-							return Bootstrapper.Rage.PushEventBinBuffer_TS(evSlot, ptr, bita.Length);
+							return Bootstrapper.Rage.PushEventBinBuffer_TS(evSlot, ptr, buffer.Length);
 						}
 					}
 

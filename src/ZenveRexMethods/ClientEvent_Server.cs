@@ -148,11 +148,11 @@ namespace ZenveRexMethods
 					}
 					else if (obj is byte[])
 					{
-						byte[] bita = (byte[])obj;
+						byte[] buffer = (byte[])obj;
 
-						fixed (byte* ptr = bita)
+						fixed (byte* ptr = buffer)
 						{
-							Bootstrapper.Rage.PushEventBinBuffer(ptr, bita.Length);
+							Bootstrapper.Rage.PushEventBinBuffer(ptr, buffer.Length);
 						}
 					}
 					else if (type == typeof(NetHandle))

@@ -26,12 +26,12 @@ namespace ZenveRexMethods
             {
                 // With no shared data a one-element key buffer is still pinned so the native call
                 // receives a valid pointer while the count stays 0.
-                ulong[] keysPointer = new ulong[1];
+                ulong[] noKeys = new ulong[1];
 
-                fixed (ulong* k1 = keysPointer)
+                fixed (ulong* keysPtr = noKeys)
                 {
 
-                    NetHandle id = new NetHandle(Rage.CreateDummyEntity(dummyType, 0, k1, dimension), EntityType.DummyEntity);
+                    NetHandle id = new NetHandle(Rage.CreateDummyEntity(dummyType, 0, keysPtr, dimension), EntityType.DummyEntity);
 
                     // The native id is resolved through the dummy-entity pool to return the
                     // managed wrapper.

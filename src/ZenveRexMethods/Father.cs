@@ -49,7 +49,7 @@ namespace ZenveRexAPI
         /// Each field is readonly, so the target of every call is fixed for the lifetime of the
         /// object.
         /// </summary>
-        private readonly IACL _iaclImplementation = NAPI.ACL;
+        private readonly IACL _aclImplementation = NAPI.ACL;
 
         #endregion Fields
 
@@ -2142,22 +2142,22 @@ namespace ZenveRexAPI
         /// </summary>
         public bool DoesPlayerHaveAccessToCommand(Player player, string cmd)
         {
-            return _iaclImplementation.DoesPlayerHaveAccessToCommand(player, cmd);
+            return _aclImplementation.DoesPlayerHaveAccessToCommand(player, cmd);
         }
 
         public string GetPlayerAclGroup(Player player)
         {
-            return _iaclImplementation.GetPlayerAclGroup(player);
+            return _aclImplementation.GetPlayerAclGroup(player);
         }
 
         public bool IsAclEnabled()
         {
-            return _iaclImplementation.IsAclEnabled();
+            return _aclImplementation.IsAclEnabled();
         }
 
         public bool IsPlayerLoggedIn(Player player)
         {
-            return _iaclImplementation.IsPlayerLoggedIn(player);
+            return _aclImplementation.IsPlayerLoggedIn(player);
         }
 
         /// <summary>
@@ -2166,12 +2166,12 @@ namespace ZenveRexAPI
         /// </summary>
         public LoginResult LoginPlayer(Player player, string password)
         {
-            return _iaclImplementation.LoginPlayer(player, password);
+            return _aclImplementation.LoginPlayer(player, password);
         }
 
         public void LogoutPlayer(Player player)
         {
-            _iaclImplementation.LogoutPlayer(player);
+            _aclImplementation.LogoutPlayer(player);
         }
 
         #endregion

@@ -11,7 +11,7 @@ namespace ZenveRexMethods
         /// The first parameter is the script engine of the calling resource, and methods are found
         /// by class and method name.
         /// </summary>
-        object Call(Script scriptEnine, string className, string methodName, params object[] arguments);
+        object Call(Script scriptEngine, string className, string methodName, params object[] arguments);
 
         bool DoesConfigExist(Script scriptEngine, string configName);
 

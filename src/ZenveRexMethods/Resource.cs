@@ -14,10 +14,10 @@ namespace ZenveRexMethods
         {
             // Looks up the target by the script's file name among the engines of the caller's own
             // resource, so only classes in the same resource can be reached.
-            var resource = scriptEngine.ScriptingEngine.ResourceParent.Engines.FirstOrDefault(en => en.Filename == className);
-            if (resource != null)
+            var engine = scriptEngine.ScriptingEngine.ResourceParent.Engines.FirstOrDefault(en => en.Filename == className);
+            if (engine != null)
             {
-                return resource.InvokeMethod(methodName, arguments);
+                return engine.InvokeMethod(methodName, arguments);
             }
             // An unknown class is reported on the console and yields null, so callers cannot tell
             // this apart from a method that returned null.
@@ -101,10 +101,10 @@ namespace ZenveRexMethods
 
         public IEnumerable<string> GetMapsForGamemode(string gamemode)
         {
-            var maps = GetAllResources();
+            var resources = GetAllResources();
             // Every resource folder is checked, and non-map resources contribute an empty list, so
             // only maps that name the gamemode remain.
-            return maps.Where(map => GetMapGamemodes(map).Contains(gamemode));
+            return resources.Where(resource => GetMapGamemodes(resource).Contains(gamemode));
         }
 
         public bool HasSetting(Script scriptEngine, string settingName)

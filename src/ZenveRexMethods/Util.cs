@@ -76,7 +76,7 @@ namespace ZenveRexMethods
             Program.Output(string.Format(text, args));
         }
 
-        #region Depracated Stubs
+        #region Deprecated Stubs
 
         public WeaponComponent[] GetAllWeaponComponents(WeaponHash weapon)
         {

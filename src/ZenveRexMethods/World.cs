@@ -64,12 +64,12 @@ namespace ZenveRexMethods
 
         public Weather GetWeather()
         {
-            var data = Marshal.PtrToStringUTF8(Rage.GetWeather()); 
+            var weatherName = Marshal.PtrToStringUTF8(Rage.GetWeather()); 
 
             // The match ignores case; if the native string matches no member, FirstOrDefault
             // returns the enum's default value, which is 0.
             return Enum.GetValues(typeof(Weather)).Cast<object>()
-                .Where(value => data.ToUpper() == value.ToString().ToUpper()).Select(value => (Weather) value)
+                .Where(value => weatherName.ToUpper() == value.ToString().ToUpper()).Select(value => (Weather) value)
                 .FirstOrDefault();
         }
 

@@ -141,14 +141,14 @@ namespace Server
         private static float GetCheckpointScale(ushort id) => Get(CheckpointType, id).Get<float>("Scale");
         private static void SetCheckpointScale(ushort id, float scale) => Get(CheckpointType, id).Set("Scale", scale);
 
-        private static ushort CreateTextLabel(string text, float x, float y, float z, int font, int color, float range, bool seethough, uint dimension) =>
+        private static ushort CreateTextLabel(string text, float x, float y, float z, int font, int color, float range, bool seethrough, uint dimension) =>
             Create(TextLabelType, 0, x, y, z, dimension, e =>
             {
                 e.Set("Text", text);
                 e.Set("Font", font);
                 e.Set("Color", color);
                 e.Set("Range", range);
-                e.Set("Seethrough", seethough);
+                e.Set("Seethrough", seethrough);
             });
 
         private static int GetTextLabelColor(ushort id) => Get(TextLabelType, id).Get<int>("Color");
