@@ -435,7 +435,7 @@ namespace Bootstrapper
         public static void OnPlayerQuit(ushort playerId, byte type, IntPtr kickReasonPtr)
         {
             // A null reason pointer becomes an empty string, so handlers never receive null.
-            string reason = kickReasonPtr == (IntPtr)0 ? "" : Marshal.PtrToStringUTF8(kickReasonPtr);
+            string reason = kickReasonPtr == IntPtr.Zero ? "" : Marshal.PtrToStringUTF8(kickReasonPtr);
             var client = Entities.Players.GetAt(playerId);
             GameServer.EventHandler.Parse(Event.PlayerDisconnected, new object[] {client, (DisconnectionType) type ,reason});
             GameServer.ACL.LogOutClient(client);

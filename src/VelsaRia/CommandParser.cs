@@ -146,7 +146,7 @@ namespace VelsaRia
                     // wins.
                     if (!string.IsNullOrEmpty(comAttr.Alias))
                     {
-                        parser.Aliases = comAttr.Alias.Split(',').ToArray();
+                        parser.Aliases = comAttr.Alias.Split(',');
 
                         foreach (var alias in parser.Aliases)
                         {

@@ -21,10 +21,8 @@ namespace VelsaRia
         {
             if (LocalEvent != eventNameHash) return;
 
-            var count = Parameters.Length;
-
             // A single-parameter handler receives the whole argument array as that one argument.
-            if (count == 1)
+            if (Parameters.Length == 1)
             {
                 Method.Invoke(ClassInstance, new object[] {args});
                 return;

@@ -163,7 +163,7 @@ namespace VelsaRia
             get
             {
                 return
-                    $"{ServerFolder}dotnet{Path.DirectorySeparatorChar.ToString()}";
+                    $"{ServerFolder}dotnet{Path.DirectorySeparatorChar}";
             }
         }
 

@@ -30,11 +30,10 @@ namespace VelsaRia
         public void Parse(Player sender, ulong eventNameHash, params object[] args)
         {
             if (RemoteEvent != eventNameHash) return;
-            var len = Parameters.Length;
 
             // Three shapes skip conversion. No parameter gets nothing, a lone parameter gets only
             // the sender, and a second parameter of type object[] gets the raw arguments.
-            switch (len)
+            switch (Parameters.Length)
             {
                 case 0:
                     Method.Invoke(ClassInstance, null);

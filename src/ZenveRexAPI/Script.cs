@@ -278,10 +278,10 @@ namespace ZenveRexAPI
         {
             // Reads little-endian RGBA: red in the low byte and alpha in the high byte, the
             // inverse of ToInt32. Negative numbers still decode, because each byte is masked.
-            Red = (int) (number & 0xFF);
-            Green = (int) (number >> 8) & 0xFF;
-            Blue = (int) ((number >> 16) & 0xFF);
-            Alpha = (int) ((number >> 24) & 0xFF);
+            Red = number & 0xFF;
+            Green = (number >> 8) & 0xFF;
+            Blue = (number >> 16) & 0xFF;
+            Alpha = (number >> 24) & 0xFF;
         }
 
         /// <summary>

@@ -109,8 +109,7 @@ namespace ZenveRexMethods
 			{
 				for (int i = 0; i < args.Length; i++)
 				{
-					var arg = args[i];
-					localSlot = PushOne(localSlot, arg);
+					localSlot = PushOne(localSlot, args[i]);
 				}
 			}
 
@@ -118,7 +117,7 @@ namespace ZenveRexMethods
 		}
 	}
 
-	public unsafe class ClientEventThreadSafe : Clean, IClientEventThreadSafe
+	public class ClientEventThreadSafe : Clean, IClientEventThreadSafe
 	{
 		public void TriggerClientEventForAll(string eventName, params object[] args)
 		{
@@ -126,13 +125,10 @@ namespace ZenveRexMethods
 
 			byte[] bytes = Encoding.UTF8.GetBytes(eventName);
 
-			fixed (byte* evNamePtr = bytes)
-			{
-				var hash = XXHash64.Hash(bytes);
-				// args.Length is read here, so a null args array throws, even though Push itself
-				// accepts null.
-				Bootstrapper.Rage.TriggerClientEventForAll_TS(rawEvent, args.Length, hash);
-			}
+			var hash = XXHash64.Hash(bytes);
+			// args.Length is read here, so a null args array throws, even though Push itself
+			// accepts null.
+			Bootstrapper.Rage.TriggerClientEventForAll_TS(rawEvent, args.Length, hash);
 		}
 
 		public void TriggerClientEventToPlayers(NetHandle[] players, string eventName, params object[] args)
@@ -148,12 +144,9 @@ namespace ZenveRexMethods
 
 			var rawEvent = EventPusherThreadSafe.Push(args);
 
-			fixed (byte* evNamePtr = bytes)
-			{
-				var hash = XXHash64.Hash(bytes);
+			var hash = XXHash64.Hash(bytes);
 				
-				Bootstrapper.Rage.TriggerClientEventForPlayers_TS(rawEvent, args.Length, ids, players.Length, hash);
-			}
+			Bootstrapper.Rage.TriggerClientEventForPlayers_TS(rawEvent, args.Length, ids, players.Length, hash);
 		}
 
 		public void TriggerClientEvent(NetHandle player, string eventName, params object[] args)
@@ -161,11 +154,8 @@ namespace ZenveRexMethods
 			var rawEvent = EventPusherThreadSafe.Push(args);
 
 			var bytes = Encoding.UTF8.GetBytes(eventName);
-			fixed (byte* evNamePtr = bytes)
-			{
-				var hash = XXHash64.Hash(bytes);
-				Bootstrapper.Rage.TriggerClientEvent_TS(rawEvent, args.Length, player.Value, hash);
-			}
+			var hash = XXHash64.Hash(bytes);
+			Bootstrapper.Rage.TriggerClientEvent_TS(rawEvent, args.Length, player.Value, hash);
 		}
 	}
 }

@@ -192,7 +192,7 @@ namespace ZenveRexMethods
 		}
 	}
 
-	public unsafe class ClientEvent : Clean, IClientEvent
+	public class ClientEvent : Clean, IClientEvent
 	{
 		public void TriggerClientEventForAll(string eventName, params object[] args)
 		{
@@ -202,13 +202,10 @@ namespace ZenveRexMethods
 
 			byte[] bytes = Encoding.UTF8.GetBytes(eventName);
 
-			fixed (byte* evNamePtr = bytes)
-			{
-				// Events are identified by the XXHash64 of the UTF-8 name, so client handlers must
-				// hash the exact same string, case included.
-				var hash = XXHash64.Hash(bytes);
-				Bootstrapper.Rage.TriggerClientEventForAll(hash);
-			}
+			// Events are identified by the XXHash64 of the UTF-8 name, so client handlers must
+			// hash the exact same string, case included.
+			var hash = XXHash64.Hash(bytes);
+			Bootstrapper.Rage.TriggerClientEventForAll(hash);
 		}
 
 		public void TriggerClientEventToPlayers(ZenveRexAPI.Player[] players, string eventName, params object[] args)
@@ -226,11 +223,8 @@ namespace ZenveRexMethods
 
 			EventPusher.Push(args);
 
-			fixed (byte* evNamePtr = bytes)
-			{
-				var hash = XXHash64.Hash(bytes);
-				Bootstrapper.Rage.TriggerClientEventForPlayers(ids, players.Length, hash);
-			}
+			var hash = XXHash64.Hash(bytes);
+			Bootstrapper.Rage.TriggerClientEventForPlayers(ids, players.Length, hash);
 		}
 
 		public void TriggerClientEvent(ZenveRexAPI.Player player, string eventName, params object[] args)
@@ -238,11 +232,8 @@ namespace ZenveRexMethods
 			EventPusher.Push(args);
 
 			var bytes = Encoding.UTF8.GetBytes(eventName);
-			fixed (byte* evNamePtr = bytes)
-			{
-				var hash = XXHash64.Hash(bytes);
-				Bootstrapper.Rage.TriggerClientEvent(player.Handle.Value, hash);
-			}
+			var hash = XXHash64.Hash(bytes);
+			Bootstrapper.Rage.TriggerClientEvent(player.Handle.Value, hash);
 		}
 
 		public void TriggerClientEventInRange(Vector3 pos, float range, string eventName, params object[] args)
@@ -250,12 +241,9 @@ namespace ZenveRexMethods
 			EventPusher.Push(args);
 
 			var bytes = Encoding.UTF8.GetBytes(eventName);
-			fixed (byte* evNamePtr = bytes)
-			{
-				var hash = XXHash64.Hash(bytes);
-				// uint.MaxValue is passed as the dimension argument of the range trigger.
-				Bootstrapper.Rage.TriggerClientEventInRange(pos.X, pos.Y, pos.Z, range, uint.MaxValue, hash);
-			}
+			var hash = XXHash64.Hash(bytes);
+			// uint.MaxValue is passed as the dimension argument of the range trigger.
+			Bootstrapper.Rage.TriggerClientEventInRange(pos.X, pos.Y, pos.Z, range, uint.MaxValue, hash);
 		}
 
 		public void TriggerClientEventInDimension(uint dimension, string eventName, params object[] args)
@@ -263,11 +251,8 @@ namespace ZenveRexMethods
 			EventPusher.Push(args);
 
 			var bytes = Encoding.UTF8.GetBytes(eventName);
-			fixed (byte* evNamePtr = bytes)
-			{
-				var hash = XXHash64.Hash(bytes);
-				Bootstrapper.Rage.TriggerClientEventInDimension(dimension, hash);
-			}
+			var hash = XXHash64.Hash(bytes);
+			Bootstrapper.Rage.TriggerClientEventInDimension(dimension, hash);
 		}
 
 		/// <summary>

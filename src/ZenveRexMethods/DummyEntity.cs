@@ -31,11 +31,11 @@ namespace ZenveRexMethods
                 fixed (ulong* keysPtr = noKeys)
                 {
 
-                    NetHandle id = new NetHandle(Rage.CreateDummyEntity(dummyType, 0, keysPtr, dimension), EntityType.DummyEntity);
+                    ushort id = Rage.CreateDummyEntity(dummyType, 0, keysPtr, dimension);
 
                     // The native id is resolved through the dummy-entity pool to return the
                     // managed wrapper.
-                    return RAGE.Entities.DummyEntities.GetAt(id.Value);
+                    return RAGE.Entities.DummyEntities.GetAt(id);
 
                 }
             }

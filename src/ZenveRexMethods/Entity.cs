@@ -110,9 +110,7 @@ namespace ZenveRexMethods
         {
             // The native call returns a pointer to the vector, which is copied into a managed
             // Vector3.
-            var velVector = Rage.GetEntityVelocity(entity.Value, (byte) entity.Type);
-            
-            return Marshal.PtrToStructure<Vector3>(velVector);
+            return Marshal.PtrToStructure<Vector3>(Rage.GetEntityVelocity(entity.Value, (byte) entity.Type));
         }
 
         public void SetEntityVelocity(NetHandle netHandle, Vector3 newVelocity)

@@ -10,7 +10,7 @@ namespace ZenveRexMethods
     /// </summary>
     public class Object : Clean, IObject
     {
-        public ZenveRexAPI.Object CreateObject(uint model, Vector3 pos, Vector3 rot, byte alpha = (byte)255, uint dimension = uint.MaxValue)
+        public ZenveRexAPI.Object CreateObject(uint model, Vector3 pos, Vector3 rot, byte alpha = 255, uint dimension = uint.MaxValue)
         {
             // The thread check comes before the native create, so off-thread callers get null and
             // no object is created.
@@ -26,7 +26,7 @@ namespace ZenveRexMethods
             return RAGE.Entities.Objects.GetAt(netid);
         }
 
-        public ZenveRexAPI.Object CreateObject(int model, Vector3 pos, Vector3 rot, byte alpha = (byte)255, uint dimension = uint.MaxValue)
+        public ZenveRexAPI.Object CreateObject(int model, Vector3 pos, Vector3 rot, byte alpha = 255, uint dimension = uint.MaxValue)
             => CreateObject((uint)model, pos, rot, alpha, dimension);
 
         /// <summary>

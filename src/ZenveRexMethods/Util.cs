@@ -36,7 +36,7 @@ namespace ZenveRexMethods
                 return 0u;
 
             // Input is lower-cased first, so "Adder" and "adder" hash the same.
-            byte[] data = Encoding.UTF8.GetBytes(input.ToLower().ToCharArray());
+            byte[] data = Encoding.UTF8.GetBytes(input.ToLower());
             uint hash = 0u;
 
             // One-at-a-time hashing over the UTF-8 bytes; uint arithmetic wraps on overflow.
@@ -60,9 +60,7 @@ namespace ZenveRexMethods
             byte[] data = Encoding.UTF8.GetBytes(input);
             var sha256 = new System.Security.Cryptography.SHA256Managed();
             // Each byte becomes two lowercase hex digits, giving 64 characters.
-            string hash = sha256.ComputeHash(data).Aggregate(string.Empty, (current, x) => current + $"{x:x2}");
-
-            return hash;
+            return sha256.ComputeHash(data).Aggregate(string.Empty, (current, x) => current + $"{x:x2}");
         }
 
         public void ConsoleOutput(string text)

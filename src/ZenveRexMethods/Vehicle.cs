@@ -232,9 +232,7 @@ namespace ZenveRexMethods
             // If it's unset (65535)
             if (trailerHandle == ushort.MaxValue) return null;
 
-            var nh = new NetHandle(trailerHandle, EntityType.Vehicle);
-
-            return RAGE.Entities.Vehicles.GetAt(nh.Value);
+            return RAGE.Entities.Vehicles.GetAt(trailerHandle);
         }
 
         public ZenveRexAPI.Vehicle GetVehicleTraileredBy(NetHandle vehicle)
@@ -244,9 +242,7 @@ namespace ZenveRexMethods
             // If it's unset (65535)
             if (trailedByHandle == ushort.MaxValue) return null;
 
-            var nh = new NetHandle(trailedByHandle, EntityType.Vehicle);
-
-            return RAGE.Entities.Vehicles.GetAt(nh.Value);
+            return RAGE.Entities.Vehicles.GetAt(trailedByHandle);
         }
 
         public void SetVehicleSirenState(NetHandle vehicle, bool state)

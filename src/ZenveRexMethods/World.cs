@@ -58,8 +58,7 @@ namespace ZenveRexMethods
         {
             // The enum member name is sent in upper case, for example Weather.Clear becomes
             // "CLEAR".
-            var w = Enum.GetName(typeof(Weather), weather).ToUpper();
-            Rage.SetWeather(w);
+            Rage.SetWeather(Enum.GetName(typeof(Weather), weather).ToUpper());
         }
 
         public Weather GetWeather()
