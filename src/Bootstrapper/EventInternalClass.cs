@@ -358,14 +358,14 @@ namespace Bootstrapper
             GameServer.EventHandler.Parse(Event.VehicleWindowSmash, new object[] {vehicle, index});
         }
         /// <summary>
-        /// The entity is registered for every type, but the event is raised only when type is not
-        /// 0.
+        /// The entity is registered for every type, but the event is raised only when it is not a
+        /// player.
         /// </summary>
         [System.Security.SuppressUnmanagedCodeSecurity, System.Security.SecurityCritical]
         public static void OnEntityCreated(byte type, ushort id)
         {
             Entity entity = EntityManager.Create((EntityType)type, id);
-            if (type != 0)
+            if ((EntityType)type != EntityType.Player)
                 GameServer.EventHandler.Parse(Event.EntityCreated, new object[] {entity});
         }
 
@@ -377,7 +377,7 @@ namespace Bootstrapper
         public static void OnEntityDestroyed(byte type, ushort id)
         {
             Entity entity = EntityManager.GetAt((EntityType)type, id);
-            if (type != 0)
+            if ((EntityType)type != EntityType.Player)
                 GameServer.EventHandler.Parse(Event.EntityDeleted, new object[] {entity});
             // IsInstanceAlive is cleared before Destroy, so any reference a script kept can tell
             // the entity is gone.

@@ -112,7 +112,7 @@ namespace RAGE
         internal static readonly ushort InvalidId = ushort.MaxValue;
 
         /// <summary>
-        /// Set from the numbers passed in EntityManager; nothing in this class reads it back.
+        /// Set from the EntityType passed in EntityManager; nothing in this class reads it back.
         /// </summary>
         internal byte EntityType;
         internal T[] Entities;
@@ -218,22 +218,21 @@ namespace RAGE
     }
 
     /// <summary>
-    /// One static pool per entity kind. The numbers passed to each pool run 0 to 10 in the same
-    /// order as the switch cases below.
+    /// One static pool per entity kind, each given its EntityType.
     /// </summary>
     internal class EntityManager
     {
-        internal static EntityPool<Player> Players = new EntityPool<Player>(0);
-        internal static EntityPool<Vehicle> Vehicles = new EntityPool<Vehicle>(1);
-        internal static EntityPool<Object> Objects = new EntityPool<Object>(2);
-        internal static EntityPool<Pickup> Pickups = new EntityPool<Pickup>(3);
-        internal static EntityPool<Blip> Blips = new EntityPool<Blip>(4);
-        internal static EntityPool<Checkpoint> Checkpoints = new EntityPool<Checkpoint>(5);
-        internal static EntityPool<Marker> Markers = new EntityPool<Marker>(6);
-        internal static EntityPool<ColShape> Colshapes = new EntityPool<ColShape>(7);
-        internal static EntityPool<TextLabel> TextLabels = new EntityPool<TextLabel>(8);
-        internal static EntityPool<DummyEntity> DummyEntities = new EntityPool<DummyEntity>(9);
-        internal static EntityPool<Ped> Peds = new EntityPool<Ped>(10);
+        internal static EntityPool<Player> Players = new EntityPool<Player>((byte)EntityType.Player);
+        internal static EntityPool<Vehicle> Vehicles = new EntityPool<Vehicle>((byte)EntityType.Vehicle);
+        internal static EntityPool<Object> Objects = new EntityPool<Object>((byte)EntityType.Object);
+        internal static EntityPool<Pickup> Pickups = new EntityPool<Pickup>((byte)EntityType.Pickup);
+        internal static EntityPool<Blip> Blips = new EntityPool<Blip>((byte)EntityType.Blip);
+        internal static EntityPool<Checkpoint> Checkpoints = new EntityPool<Checkpoint>((byte)EntityType.Checkpoint);
+        internal static EntityPool<Marker> Markers = new EntityPool<Marker>((byte)EntityType.Marker);
+        internal static EntityPool<ColShape> Colshapes = new EntityPool<ColShape>((byte)EntityType.Colshape);
+        internal static EntityPool<TextLabel> TextLabels = new EntityPool<TextLabel>((byte)EntityType.TextLabel);
+        internal static EntityPool<DummyEntity> DummyEntities = new EntityPool<DummyEntity>((byte)EntityType.DummyEntity);
+        internal static EntityPool<Ped> Peds = new EntityPool<Ped>((byte)EntityType.Ped);
 
         /// <summary>
         /// An unrecognised type returns null rather than throwing.

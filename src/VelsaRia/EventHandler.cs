@@ -20,11 +20,11 @@ namespace VelsaRia
         internal void Reload()
         {
             _cachedCollections = _eventCollections.Values.ToArray();
-            // One slot per Event value 0 to 36. Parse indexes by the enum's numeric value, so
-            // every Event must be below 37.
-            _cachedEvents = new EventInvokeData[37][];
+            // One slot per Event value below Invalid. Parse indexes by the enum's numeric value, so
+            // every Event must be below Invalid.
+            _cachedEvents = new EventInvokeData[(int) Event.Invalid][];
 
-            for (var i = 0; i < 37; i++)
+            for (var i = 0; i < (int) Event.Invalid; i++)
             {
                 var cachedList = new List<EventInvokeData>();
                 for (var x = 0; x < _cachedCollections.Length; x++)

@@ -73,7 +73,7 @@ namespace ZenveRexAPI
         /// <summary>
         /// All native dimensions are part of <see cref="GlobalDimension"/>, that means everyone is able to see objects and NPCs that are inside this dimension.
         /// </summary>
-        public static readonly uint GlobalDimension = 4294967295;
+        public static readonly uint GlobalDimension = API.GlobalDimension;
 
         /// <summary>
         /// Value of main thread ID

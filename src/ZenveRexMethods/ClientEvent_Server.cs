@@ -242,8 +242,7 @@ namespace ZenveRexMethods
 
 			var bytes = Encoding.UTF8.GetBytes(eventName);
 			var hash = XXHash64.Hash(bytes);
-			// uint.MaxValue is passed as the dimension argument of the range trigger.
-			Bootstrapper.Rage.TriggerClientEventInRange(pos.X, pos.Y, pos.Z, range, uint.MaxValue, hash);
+			Bootstrapper.Rage.TriggerClientEventInRange(pos.X, pos.Y, pos.Z, range, API.GlobalDimension, hash);
 		}
 
 		public void TriggerClientEventInDimension(uint dimension, string eventName, params object[] args)

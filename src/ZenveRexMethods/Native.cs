@@ -31,9 +31,7 @@ namespace ZenveRexMethods
         public void SendNativeToPlayersInRange(Vector3 pos, float range, ulong hash, params object[] args)
         {
             EventPusher.Push(args);
-            // uint.MaxValue is passed as the dimension here, the same value the create methods use
-            // as their default dimension.
-            Bootstrapper.Rage.InvokeNativeToPlayersInRange(pos.X, pos.Y, pos.Z, range, uint.MaxValue, hash);
+            Bootstrapper.Rage.InvokeNativeToPlayersInRange(pos.X, pos.Y, pos.Z, range, API.GlobalDimension, hash);
         }
 
         public void SendNativeToPlayersInRange(Vector3 pos, float range, Hash native, params object[] args)
