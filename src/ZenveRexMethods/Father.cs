@@ -837,9 +837,8 @@ namespace ZenveRexAPI
         }
 
         /// <summary>
-        /// This overload has defaults for every flag. A call with only model, position and heading
-        /// binds to the shorter uint overload above, because C# prefers candidates that need no
-        /// default arguments.
+        /// This overload has defaults for every flag. A call with only a uint model, position and
+        /// heading is ambiguous with the shorter uint overload above, so pass at least one flag.
         /// </summary>
         public Ped CreatePed(uint model, Vector3 pos, float heading, bool dynamic = false, bool invincible = false, bool frozen = false, bool controlLocked = true, uint dimension = uint.MaxValue)
         {
